@@ -1,0 +1,35 @@
+using UnityEngine;
+
+/// <summary>
+/// Skybox picker button; same glow rule as the mode buttons, saved to skyboxmode.
+/// </summary>
+public class SkyboxInfo : MonoBehaviour {
+	public GameObject glow;
+	public int ModeNumber;
+	public static int selectedno;
+	bool  glowstate = false;
+	// Use this for initialization
+	void Start () {
+		glow.SetActive(false);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(ModeNumber==selectedno)
+		{
+			glow.SetActive(true);
+		}
+		else
+		{
+			glow.SetActive(false);
+		}
+	}
+	
+	public void modeselection()
+	{
+		selectedno = ModeNumber;
+		PlayerPrefs.SetInt("skyboxmode",selectedno);
+		
+		
+	}
+}
