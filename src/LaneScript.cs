@@ -97,13 +97,14 @@ public class LaneScript : MonoBehaviour
 		
 		
 		/// <summary>
-		/// The overtake flag makes the log fire once per pass until the player leaves the trigger.
+		/// The overtake flag counts a near overtake once per pass until the player leaves the trigger.
 		/// </summary>
 		void OnTriggerEnter (Collider col)
 		{
 				
 				if (col.tag == "Player" && overtake == true) {
 						overtake = false;
+						PlayerPrefs.SetInt ("OverTake", PlayerPrefs.GetInt ("OverTake") + 1);
 						Debug.Log ("near overtake");
 				}
 		}

@@ -35,10 +35,10 @@ public class LevelTimerScript : MonoBehaviour
 			if (selectedlevel == 0)
 			{
 				RequiredDistance = 0.3f;
-				// specialcase true hides the clock and counts time as already met; false shows the
-				// countdown and fails the race at zero.
-				specialcase = true;
-				specialdistancecase = false;
+				// Each flag set true makes its goal count: specialcase shows the countdown and fails
+				// the race when it runs out; false hides the clock and counts time as already met.
+				specialcase = false;
+				specialdistancecase = true;
 				specialovertakecase = false;
 				
 				PlayerPrefs.SetInt("stagemode" , 3);
@@ -108,9 +108,8 @@ public class LevelTimerScript : MonoBehaviour
 			else if (selectedlevel == 5)
 			{
 				RequiredDistance = 3f;
-				// minutes is a fractional count that the countdown steps down one whole unit at a
-				// time; 2.2 does not mean 2:20.
-				minutes = 2.2f;
+				minutes = 2;
+				seconds = 20;
 				specialcase = true;
 				specialdistancecase = true;
 				specialovertakecase = false;
@@ -186,7 +185,8 @@ public class LevelTimerScript : MonoBehaviour
 			else if (selectedlevel == 10)
 			{
 				RequiredOvertakes = 10;
-				minutes = 0.30f;
+				minutes = 0;
+				seconds = 30;
 				specialcase = true;
 				specialdistancecase = false;
 				specialovertakecase = true;
@@ -293,7 +293,8 @@ public class LevelTimerScript : MonoBehaviour
 			else if (selectedlevel == 17)
 			{
 				RequiredDistance = 1f;
-				minutes = 0.30f;
+				minutes = 0;
+				seconds = 30;
 				specialcase = true;
 				specialdistancecase = true;
 				specialovertakecase = false;
@@ -308,7 +309,8 @@ public class LevelTimerScript : MonoBehaviour
 			else if (selectedlevel == 18)
 			{
 				RequiredOvertakes = 10;
-				minutes = 0.30f;
+				minutes = 0;
+				seconds = 30;
 				specialcase = true;
 				specialdistancecase = false;
 				specialovertakecase = true;
@@ -353,13 +355,13 @@ public class LevelTimerScript : MonoBehaviour
 				miliseconds -= Time.deltaTime * 100;
 		
 		
-				// With specialcase false, running out of minutes saves a loss and loads the
-				// results after 1 s.
-				if (specialcase == false) 
+				// With specialcase true, running out of time saves a loss and loads the results
+				// after 1 s.
+				if (specialcase == true) 
 				{
 					texttime.gameObject.SetActive(true);
 
-					if (minutes > 0)
+					if (minutes >= 0)
 					{
 							minutestimer = true;
 					}
@@ -378,9 +380,9 @@ public class LevelTimerScript : MonoBehaviour
 					minutestimer = true;
 				}
 		
-				// The distance goal is checked only when specialdistancecase is false; when it is
-				// true the distance check passes at once.
-				if (specialdistancecase == false)
+				// The distance goal is checked only when specialdistancecase is true; when it is
+				// false the distance check passes at once.
+				if (specialdistancecase == true)
 				{
 					if(PlayerPrefs.GetFloat("Distance") >= RequiredDistance)
 					{
@@ -393,9 +395,9 @@ public class LevelTimerScript : MonoBehaviour
 				}
 		
 		
-				// When specialovertakecase is true, overtakemeter is forced false every frame, so
-				// this check stays false.
-				if (specialovertakecase == false)
+				// The overtake goal is checked only when specialovertakecase is true; when it is
+				// false the overtake check passes at once.
+				if (specialovertakecase == true)
 				{
 					if (PlayerPrefs.GetInt("OverTake") >= RequiredOvertakes)
 					{
@@ -404,7 +406,7 @@ public class LevelTimerScript : MonoBehaviour
 				}
 				else 
 				{
-					overtakemeter = false;
+					overtakemeter = true;
 				}
 			
 				

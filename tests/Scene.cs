@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is static: one test at a time.
@@ -67,5 +68,43 @@ public abstract class Scene
 			info.maxspeedCoins = info.powerCoins = info.handlingCoins = info.brakingCoins = 500;
 		}
 		return menu;
+	}
+
+	/// <summary>A career race at the level given: the dashboard BikeGUI finds, and the level timer.</summary>
+	protected static BikeControl Race (int level)
+	{
+		PlayerPrefs.SetInt ("LevelSelected", level);
+		Application.LoadLevel ("GamePlay");
+		foreach (string name in new[] { "min", "sec", "speedlabel", "DistanceLabel", "highspeedtext" })
+			Label (name);
+		Obj ("HighSpeedTimer");
+		Add<Text> ("Speed");
+		Add<Text> ("Gear");
+		foreach (string name in new[] { "Needle1", "Needle", "Bar" })
+			Add<Image> (name);
+		LevelTimerScript timer = Add<LevelTimerScript> ("LevelTimer");
+		timer.texttime = Label ("time");
+		timer.rewardedcash = new int[20];
+		for (int i = 0; i < 20; i++)
+			timer.rewardedcash [i] = 100 * (i + 1);
+		GameObject player = Obj ("Player", "Player");
+		player.AddComponent<BoxCollider> ();
+		player.AddComponent<BikeGUI> ();
+		return player.AddComponent<BikeControl> ();
+	}
+
+	/// <summary>The player passes a lane car: into its trigger and out again.</summary>
+	protected static void Pass (LaneScript car, Collider player)
+	{
+		car.gameObject.SendMessage ("OnTriggerEnter", player);
+		car.gameObject.SendMessage ("OnTriggerExit", player);
+	}
+
+	protected static LaneScript LaneCar (string name)
+	{
+		LaneScript car = Add<LaneScript> (name);
+		car.LLight = Obj ("LLight", "Untagged", false);
+		car.RLight = Obj ("RLight", "Untagged", false);
+		return car;
 	}
 }
