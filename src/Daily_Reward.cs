@@ -37,9 +37,7 @@ public class Daily_Reward : MonoBehaviour {
 				Claim_Anount_Gob[i].GetComponent<UISprite>().enabled = false;
 			}
 			for (int i = 0; i < claim_Button.Length; i++) {
-				// This deactivates the buttons, while the later branches only disable their
-				// sprites, so the button objects stay inactive from here on.
-				claim_Button[i].SetActive(false);
+				claim_Button[i].GetComponent<UISprite>().enabled = false;
 				
 				
 			}
@@ -182,19 +180,19 @@ public class Daily_Reward : MonoBehaviour {
 	{
 
 		if (buttonName.gameObject.name == "1") {
-			PlayerPrefs.SetInt("Total_Money", PlayerPrefs.GetInt("Total_Money")+100);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins")+100);
 		}
 		else if (buttonName.gameObject.name == "2") {
-			PlayerPrefs.SetInt("Total_Money", PlayerPrefs.GetInt("Total_Money")+200);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins")+200);
 		}
 		else if (buttonName.gameObject.name == "3") {
-			PlayerPrefs.SetInt("Total_Money", PlayerPrefs.GetInt("Total_Money")+300);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins")+300);
 		}
 		else if (buttonName.gameObject.name == "4") {
-			PlayerPrefs.SetInt("Total_Money", PlayerPrefs.GetInt("Total_Money")+400);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins")+400);
 		}
 		else if (buttonName.gameObject.name == "5") {
-			PlayerPrefs.SetInt("Total_Money", PlayerPrefs.GetInt("Total_Money")+500);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins")+500);
 		}
 
 		// Switching panels here keeps the same reward from being claimed twice on screen.

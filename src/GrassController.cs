@@ -9,7 +9,7 @@ public class GrassController : MonoBehaviour {
 			trees[i].SetActive(false);
 		}
 
-		// "Environment" must be a valid index into trees, and only that one entry stays active.
-		trees [PlayerPrefs.GetInt("Environment")].SetActive (true);
+		// "stagemode" must be a valid index into trees, and only that one entry stays active.
+		trees [PlayerPrefs.GetInt("stagemode")].SetActive (true);
 	}
 }

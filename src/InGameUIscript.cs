@@ -44,28 +44,28 @@ public class InGameUIscript : MonoBehaviour
 	/// </summary>
 	public void musicOn ()
 	{
-		PlayerPrefs.SetInt("Music", 1);
+		PlayerPrefs.SetInt("Music1", 1);
 		MusicOn.SetActive(false);
 		MusicOff.SetActive(true);
 	}
 	
 	public void musicOff ()
 	{
-		PlayerPrefs.SetInt("Music", 0);
+		PlayerPrefs.SetInt("Music1", 0);
 		MusicOn.SetActive(true);
 		MusicOff.SetActive(false);
 	}
 	
 	public void soundOn ()
 	{
-		PlayerPrefs.SetInt("Sound", 1);
+		PlayerPrefs.SetInt("Sound1", 1);
 		SoundOn.SetActive(false);
 		SoundOff.SetActive(true);
 	}
 	
 	public void soundOff ()
 	{
-		PlayerPrefs.SetInt("Sound", 0);
+		PlayerPrefs.SetInt("Sound1", 0);
 		SoundOn.SetActive(true);
 		SoundOff.SetActive(false);
 	}
@@ -86,6 +86,11 @@ public class InGameUIscript : MonoBehaviour
 	{		
 		horn.GetComponent<AudioSource>().Play ();
 		Invoke("hornoff",0.1F);
+	}
+	
+	void hornoff ()
+	{
+		horn.GetComponent<AudioSource>().Stop ();
 	}
 	
 	public void Restart()

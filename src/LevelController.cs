@@ -19,11 +19,7 @@ public class LevelController : MonoBehaviour
 				
 		}
 		
-		/// <summary>
-		/// Unity calls only Start with a capital S, so this method is never run by the engine and
-		/// lev stays unset unless it is assigned somewhere else.
-		/// </summary>
-		void start ()
+		void Start ()
 		{
 				lev = this;
 				bikeselection.SetActive (false);

@@ -223,6 +223,8 @@ public class LevelManagerScript : MonoBehaviour
 	public void RestartButton()
 	{
 		Time.timeScale = 1;
+		restart = true;
+		Application.LoadLevel(Application.loadedLevelName);
 	}
 	
 	public void Play ()

@@ -10,7 +10,7 @@ public class roadSideFence : MonoBehaviour {
 	
 	//ray cast for road fence
 
-	void update ()
+	void Update ()
 	{
 		if(Input.GetKey(KeyCode.C))
 		{

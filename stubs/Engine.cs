@@ -224,8 +224,8 @@ namespace UnityEngine
 	/// <summary>The host's call: runs one frame of the scene, as Unity's player loop does.</summary>
 	public static class PlayerLoop
 	{
-		internal static float clock;
-		internal class Invocation { public float due; public MonoBehaviour target; public string method; }
+		internal static double clock;
+		internal class Invocation { public double due; public MonoBehaviour target; public string method; }
 		internal static readonly List<Invocation> invokes = new List<Invocation> ();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
 
