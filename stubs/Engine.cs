@@ -49,11 +49,6 @@ namespace UnityEngine
 				Copy (child.gameObject, child.name).transform.parent = copy.transform;
 			return copy;
 		}
-
-		public override string ToString ()
-		{
-			return name;
-		}
 	}
 
 	public sealed class GameObject : Object
