@@ -42,6 +42,7 @@ public class BikeGUI : MonoBehaviour {
         PlayerPrefs.SetInt ("HST", 0);
         PlayerPrefs.SetInt ("HHST", 0);
         PlayerPrefs.SetInt ("OverTake", 0);
+        PlayerPrefs.SetInt ("CareerLevel", 0);
         timemin = GameObject.Find("min").GetComponent<UILabel>();    
         timesec = GameObject.Find("sec").GetComponent<UILabel>();
         hsttxt = GameObject.Find("highspeedtext");

@@ -37,6 +37,7 @@ public class InGameUIscript : MonoBehaviour
 	public void home ()
 	{	
 		Application.LoadLevel("MainMenu");
+		Time.timeScale = 1;
 	}
 	
 	/// <summary>
@@ -73,6 +74,7 @@ public class InGameUIscript : MonoBehaviour
 	public void garage ()
 	{
 		Application.LoadLevel("garagee");
+		Time.timeScale = 1;
 		LevelController.lev.bikeselection.SetActive(true);
 		LevelController.lev.taptostart.SetActive(false);
 	}

@@ -196,8 +196,8 @@ public class LevelManagerScript : MonoBehaviour
 	
 	public void LoadGamePlay()
 	{
-		// Expects LocSelected of 1 or more; with the default 0 the index would be -1 and throw.
-		int currentlocation = PlayerPrefs.GetInt("LocSelected");
+		// LocSelected is 1-based; with nothing chosen the free location 1 is played.
+		int currentlocation = PlayerPrefs.GetInt("LocSelected", 1);
 
 		environment[currentlocation-1].SetActive(true);
 		CameraAnimation[currentlocation -1].SetActive(true);

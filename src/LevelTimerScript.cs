@@ -424,7 +424,7 @@ public class LevelTimerScript : MonoBehaviour
 			Invoke("levelresults",1);
 		} 
 				
-				else 
+				else if (minutestimer == true)
 				{
 						texttime.text = string.Format ("{0}:{1}", minutes, seconds);
 				}

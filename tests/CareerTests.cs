@@ -85,7 +85,9 @@ public class CareerTests : Scene
 		Frames (290);
 		Assert.Equal ("GamePlay", Application.loadedLevelName);
 		Assert.Equal ("0:1", GameObject.Find ("time").GetComponent<UILabel> ().text);
-		Frames (30);
+		Frames (15);
+		Assert.Equal ("0:0", GameObject.Find ("time").GetComponent<UILabel> ().text);
+		Frames (15);
 		Assert.Equal ("LevelResults", Application.loadedLevelName);
 		Assert.Equal (0, PlayerPrefs.GetInt ("CareerLevel"));
 
@@ -118,14 +120,7 @@ public class CareerTests : Scene
 		PlayerPrefs.SetInt ("OverTake", 3);
 		PlayerPrefs.SetInt ("CareerLevel", 1);
 		PlayerPrefs.SetInt ("rewardedcash", 250);
-		ResultScript result = Add<ResultScript> ("Results");
-		result.distance = Label ();
-		result.highspeedText = Label ();
-		result.overtaketext = Label ();
-		result.Totalcashearned = Label ();
-		result.MoneyHs = Label ();
-		result.MoneyDis = Label ();
-		result.MoneyOT = Label ();
+		ResultScript result = Results ();
 		Frames (5);
 		Assert.Equal ("234", result.MoneyDis.text);
 		Assert.Equal ("12", result.MoneyHs.text);
@@ -133,9 +128,15 @@ public class CareerTests : Scene
 		Assert.Equal ("796", result.Totalcashearned.text);
 		Assert.Equal (1796, PlayerPrefs.GetInt ("TotalCoins"));
 
-		PlayerPrefs.SetInt ("CareerLevel", 0);
+		// A time trial after that career win: its level timer stays off, and it earns no career reward.
+		Race (0).speed = 200;
+		GameObject.Find ("LevelTimer").SetActive (false);
+		Frames (20);
+		Application.LoadLevel ("LevelResults");
+		result = Results ();
 		Frames (1);
-		Assert.Equal ("546", result.Totalcashearned.text);
+		Assert.Equal ("7", result.Totalcashearned.text);
+		Assert.Equal (1803, PlayerPrefs.GetInt ("TotalCoins"));
 
 		Time.timeScale = 0;
 		result.Restart ();
@@ -145,5 +146,18 @@ public class CareerTests : Scene
 		Assert.Equal ("LevelSelection", Application.loadedLevelName);
 		result.home ();
 		Assert.Equal ("MainMenu", Application.loadedLevelName);
+	}
+
+	static ResultScript Results ()
+	{
+		ResultScript result = Add<ResultScript> ("Results");
+		result.distance = Label ();
+		result.highspeedText = Label ();
+		result.overtaketext = Label ();
+		result.Totalcashearned = Label ();
+		result.MoneyHs = Label ();
+		result.MoneyDis = Label ();
+		result.MoneyOT = Label ();
+		return result;
 	}
 }

@@ -126,10 +126,14 @@ public class RaceTests : Scene
 		ui.Restart ();
 		Assert.Equal ("Gameplay", Application.loadedLevelName);
 		Assert.Equal (1, Time.timeScale);
+		ui.PauseMenu ();
 		ui.home ();
 		Assert.Equal ("MainMenu", Application.loadedLevelName);
+		Assert.Equal (1, Time.timeScale);
+		ui.PauseMenu ();
 		ui.garage ();
 		Assert.Equal ("garagee", Application.loadedLevelName);
+		Assert.Equal (1, Time.timeScale);
 		Assert.True (garage.bikeselection.activeSelf && !garage.taptostart.activeSelf);
 	}
 
@@ -165,8 +169,13 @@ public class RaceTests : Scene
 	public void J15_LocationsAreBoughtOnceChosenAndPlayed ()
 	{
 		Application.LoadLevel ("Locations");
-		PlayerPrefs.SetInt ("TotalCoins", 6000);
 		LevelManagerScript manager = Locations ();
+		manager.LoadGamePlay ();
+		Assert.True (manager.environment [0].activeSelf && manager.CameraAnimation [0].activeSelf && manager.Waypoints [0].activeSelf);
+
+		Application.LoadLevel ("Locations");
+		PlayerPrefs.SetInt ("TotalCoins", 6000);
+		manager = Locations ();
 		manager.Location2 ();
 		Assert.Equal (1000, PlayerPrefs.GetInt ("TotalCoins"));
 		Assert.Equal ("LocUnLocked", manager.Locations [1].tag);
