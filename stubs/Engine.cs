@@ -26,27 +26,57 @@ namespace UnityEngine
 			GameObject.scene.Remove (go);
 		}
 
-		/// <summary>A copy of the object with its components and children, in the scene.</summary>
+		/// <summary>
+		/// A copy of the object with its components and children, in the scene. As in Unity, its
+		/// children stand relative to it as the original's stood, and a field that points at an
+		/// object or component inside the original points at its copy.
+		/// </summary>
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			GameObject copy = Copy ((GameObject)(Object)original, original.name + "(Clone)");
-			copy.transform.position = position;
-			copy.transform.rotation = rotation;
+			Transform source = ((GameObject)(Object)original).transform;
+			Dictionary<Object, Object> copies = new Dictionary<Object, Object> ();
+			GameObject copy = Copy (source.gameObject, original.name + "(Clone)", copies);
+			Quaternion turn = rotation * Quaternion.Inverse (source.rotation);
+			foreach (Transform t in copies.Values.OfType<Transform> ()) {
+				t.position = position + turn * (t.position - source.position);
+				t.rotation = turn * t.rotation;
+			}
+			foreach (Component c in copies.Values.OfType<Component> ().Where (c => !(c is Transform)))
+				PointAtCopies (c, copies);
 			return (T)(Object)copy;
 		}
 
-		static GameObject Copy (GameObject original, string name)
+		static void PointAtCopies (Component c, Dictionary<Object, Object> copies)
+		{
+			foreach (FieldInfo f in c.GetType ().GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) {
+				object value = f.GetValue (c);
+				Object copied;
+				if (value is Object && copies.TryGetValue ((Object)value, out copied))
+					f.SetValue (c, copied);
+				else if (value is Object[]) {
+					Object[] items = (Object[])((Object[])value).Clone ();
+					for (int i = 0; i < items.Length; i++)
+						if (items [i] != null && copies.TryGetValue (items [i], out copied))
+							items [i] = copied;
+					f.SetValue (c, items);
+				}
+			}
+		}
+
+		static GameObject Copy (GameObject original, string name, Dictionary<Object, Object> copies)
 		{
 			GameObject copy = new GameObject (name);
+			copies [original] = copy;
+			copies [original.transform] = copy.transform;
 			copy.tag = original.tag;
 			copy.SetActive (original.activeSelf);
 			copy.transform.position = original.transform.position;
 			copy.transform.rotation = original.transform.rotation;
 			copy.transform.localEulerAngles = original.transform.localEulerAngles;
 			foreach (Component c in original.components.Skip (1))
-				copy.components.Add (c.CopyTo (copy));
+				copy.components.Add ((Component)(copies [c] = c.CopyTo (copy)));
 			foreach (Transform child in original.transform.children)
-				Copy (child.gameObject, child.name).transform.parent = copy.transform;
+				Copy (child.gameObject, child.name, copies).transform.parent = copy.transform;
 			return copy;
 		}
 	}
@@ -71,9 +101,13 @@ namespace UnityEngine
 		public Transform transform { get { return (Transform)components [0]; } }
 		public GameObject gameObject { get { return this; } }
 
+		/// <summary>As in Unity, activation runs Awake at once on the behaviours that have not had it.</summary>
 		public void SetActive (bool value)
 		{
+			bool wasActive = activeInHierarchy;
 			activeSelf = value;
+			if (!wasActive && activeInHierarchy)
+				PlayerLoop.Awaken (this);
 		}
 
 		/// <summary>The old property: the same as SetActive.</summary>
@@ -229,10 +263,7 @@ namespace UnityEngine
 			Time.deltaTime = seconds * Time.timeScale;
 			clock += Time.deltaTime;
 			foreach (MonoBehaviour b in Behaviours ())
-				if (!b.awoken && Live (b)) {
-					b.awoken = true;
-					Call (b, "Awake", null);
-				}
+				Awake (b);
 			foreach (MonoBehaviour b in Behaviours ())
 				if (b.awoken && !b.started && b.enabled && Live (b)) {
 					b.started = true;
@@ -246,6 +277,24 @@ namespace UnityEngine
 			foreach (Invocation i in due)
 				if (!i.target.destroyed && !Call (i.target, i.method, null))
 					Debug.Log ("Trying to Invoke method: " + i.target.GetType ().Name + "." + i.method + " couldn't be called.");
+		}
+
+		static void Awake (MonoBehaviour b)
+		{
+			if (!b.awoken && Live (b)) {
+				b.awoken = true;
+				Call (b, "Awake", null);
+			}
+		}
+
+		/// <summary>Awake on the object's and its active children's behaviours that have not had it.</summary>
+		internal static void Awaken (GameObject go)
+		{
+			foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour> ().ToList ())
+				Awake (b);
+			foreach (Transform child in go.transform.children.ToList ())
+				if (child.gameObject.activeSelf)
+					Awaken (child.gameObject);
 		}
 
 		static List<MonoBehaviour> Behaviours ()

@@ -73,6 +73,11 @@ namespace UnityEngine
 			return Euler (euler.x, euler.y, euler.z);
 		}
 
+		public static Quaternion Inverse (Quaternion rotation)
+		{
+			return new Quaternion (-rotation.x, -rotation.y, -rotation.z, rotation.w);
+		}
+
 		public static Quaternion FromToRotation (Vector3 fromDirection, Vector3 toDirection)
 		{
 			Vector3 a = fromDirection.normalized, b = toDirection.normalized;

@@ -40,6 +40,7 @@ public class MenuTests : Scene
 		PlayerPrefs.SetInt ("SelectedBike", 1);
 		Application.LoadLevel ("MainMenu");
 		menu = Showroom ();
+		menu.bikes [1].SetActive (false);
 		Frames (1);
 		Assert.Equal (200, PlayerPrefs.GetInt ("TotalCoins"));
 		Assert.Equal ("UnLocked", menu.bikes [1].tag);

@@ -115,9 +115,15 @@ public class RoadTests : Scene
 		RoadController roads = Add<RoadController> ("Roads");
 		roads.tag = "RoadController";
 		roads.bikes = new[] { Obj ("bike0"), Obj ("bike1") };
-		roads.cityblocks = new[] { Obj ("city"), Obj ("city"), Obj ("city") };
-		Obj ("TagChanger").AddComponent<TagChanger> ().transform.parent = roads.cityblocks [0].transform;
-		roads.cityblocks [1].transform.parent = roads.cityblocks [2].transform.parent = roads.cityblocks [0].transform.parent = Obj ("prefabs", "Untagged", false).transform;
+		GameObject city = Obj ("city");
+		roads.cityblocks = new[] { city, city, city };
+		Obj ("TagChanger").AddComponent<TagChanger> ().transform.parent = city.transform;
+		RoadDestroyScript cityTrigger = Add<RoadDestroyScript> ("RoadTrigger");
+		cityTrigger.transform.parent = city.transform;
+		cityTrigger.TrafficDestroy = Obj ("TrafficDestroy");
+		BoxCollider cityClearer = cityTrigger.TrafficDestroy.AddComponent<BoxCollider> ();
+		cityClearer.transform.parent = city.transform;
+		city.transform.parent = Obj ("prefabs", "Untagged", false).transform;
 		RoadDestroyScript trigger = Add<RoadDestroyScript> ("RoadTrigger");
 		trigger.TrafficDestroy = Obj ("TrafficDestroy");
 		BoxCollider clearer = trigger.TrafficDestroy.AddComponent<BoxCollider> ();
@@ -136,6 +142,12 @@ public class RoadTests : Scene
 		Assert.True (clearer.enabled);
 		Frames (1);
 		Assert.Null (GameObject.Find ("old section"));
+		RoadDestroyScript sectionTrigger = sections [0].transform.FindChild ("RoadTrigger").GetComponent<RoadDestroyScript> ();
+		Assert.Equal (600, sectionTrigger.transform.position.x);
+		BoxCollider sectionClearer = sectionTrigger.TrafficDestroy.GetComponent<BoxCollider> ();
+		Assert.True (cityClearer.enabled && !sectionClearer.enabled);
+		sectionTrigger.gameObject.SendMessage ("OnTriggerEnter", player);
+		Assert.True (sectionClearer.enabled);
 
 		GameObject passed = Object.Instantiate (roads.cityblocks [0], Vector3.zero, Quaternion.identity);
 		passed.transform.FindChild ("TagChanger").gameObject.SendMessage ("OnTriggerEnter", player);
