@@ -132,6 +132,8 @@ public class LevelManagerScript : MonoBehaviour
 			else 
 			{
 				print("you dont have sufficeint coins");
+				boders[1].SetActive(false);
+				boders[PlayerPrefs.GetInt("LocSelected", 1)-1].SetActive(true);
 			}
 		}
 		
@@ -170,6 +172,8 @@ public class LevelManagerScript : MonoBehaviour
 			else 
 			{
 				print("you dont have sufficeint coins");
+				boders[2].SetActive(false);
+				boders[PlayerPrefs.GetInt("LocSelected", 1)-1].SetActive(true);
 			}
 		}
 		

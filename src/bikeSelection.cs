@@ -1,15 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// Finds objects by exact name; GameObject.Find returns only active objects.
+/// Finds the shown bike by exact name; GameObject.Find returns only active objects, so the
+/// hidden sport bike is wired in the scene.
 /// </summary>
 public class bikeSelection : MonoBehaviour {
+	public GameObject Motorbike1;
 	
 	void sportbike ()
 	{
 		
 		GameObject.Find("dirt").SetActive(false);
-		GameObject.Find("Motorbike1").SetActive(true);
+		Motorbike1.SetActive(true);
 	}
 	// Use this for initialization
 	void Start () {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Spins the wheel each frame by CarMovement's speed, without scaling by deltaTime.
+/// Spins the wheel by CarMovement's speed, in degrees a second.
 /// </summary>
 public class wheelscript : MonoBehaviour {
 	public static wheelscript wheeli;
@@ -17,6 +17,6 @@ public class wheelscript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		gameObject.transform.Rotate(Vector3.left * CarMovement.carmovement.speed);
+		gameObject.transform.Rotate(Vector3.left * CarMovement.carmovement.speed * Time.deltaTime);
 	}
 }

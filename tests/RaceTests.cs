@@ -170,6 +170,8 @@ public class RaceTests : Scene
 	{
 		Application.LoadLevel ("Locations");
 		LevelManagerScript manager = Locations ();
+		manager.Location2 ();
+		Assert.True (manager.boders [0].activeSelf && !manager.boders [1].activeSelf);
 		manager.LoadGamePlay ();
 		Assert.True (manager.environment [0].activeSelf && manager.CameraAnimation [0].activeSelf && manager.Waypoints [0].activeSelf);
 
@@ -184,6 +186,7 @@ public class RaceTests : Scene
 		Assert.Equal (1000, PlayerPrefs.GetInt ("TotalCoins"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("LocSelected"));
 		Assert.Equal ("LocLocked", manager.Locations [2].tag);
+		Assert.True (manager.boders [1].activeSelf && !manager.boders [2].activeSelf);
 		manager.Location1 ();
 		manager.Location2 ();
 		Assert.Equal (1000, PlayerPrefs.GetInt ("TotalCoins"));

@@ -31,7 +31,7 @@ public class RoadTests : Scene
 		Transform frontWheel = Obj ("LF_Wheel").transform;
 		Frames (1);
 		Assert.Equal (-1f, car.transform.position.z, 3);
-		Assert.NotEqual (1f, wheel.rotation.w, 3);
+		Assert.Equal (-0.0087f, wheel.rotation.x, 4);
 
 		Frames (26);
 		Assert.Equal ("L1Lcar", lane.name);
