@@ -125,7 +125,7 @@ public class BikeGUI : MonoBehaviour {
         thisAngle = Mathf.Clamp(thisAngle , -165 , 180);
         tachometerNeedle.rectTransform.rotation = Quaternion.Euler(0, 95, -thisAngle);
         // powerShift is treated as a 0..100 percentage; fillAmount takes 0..1.
-        barShiftGUI.GetComponent<Image>().fillAmount = bikescript.powerShift / 100;
+        barShiftGUI.fillAmount = bikescript.powerShift / 100;
         secondsCount += Time.deltaTime;
         timesec.text = string.Empty + Mathf.Round(secondsCount);
         timemin.text = string.Empty + minuteCount;

@@ -86,13 +86,13 @@ public class InGameUIscript : MonoBehaviour
 	
 	public void Horn ()
 	{		
-		horn.GetComponent<AudioSource>().Play ();
+		horn.Play ();
 		Invoke("hornoff",0.1F);
 	}
 	
 	void hornoff ()
 	{
-		horn.GetComponent<AudioSource>().Stop ();
+		horn.Stop ();
 	}
 	
 	public void Restart()

@@ -38,7 +38,7 @@ public class LevelManagerScript : MonoBehaviour
 		{
 			restart = false;
 			LocationUINext();
-			tapbutton.gameObject.SetActive(false);
+			tapbutton.SetActive(false);
 		}
 	}
 
@@ -87,7 +87,7 @@ public class LevelManagerScript : MonoBehaviour
 	
 	public void Taptostart()
 	{
-		tapbutton.gameObject.SetActive(false);
+		tapbutton.SetActive(false);
 		gamemenu.SetActive (true);
 		carselection.SetActive(true);
 		singleplayer.SetActive (false);

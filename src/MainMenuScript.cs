@@ -115,7 +115,7 @@ public class MainMenuScript : MonoBehaviour {
 			nextbottomUi.SetActive(false);
 			buybottomUi.SetActive(true);
 			BikeInfoScript _bike = GameObject.FindGameObjectWithTag("Locked").GetComponent<BikeInfoScript>();
-			CarCost.text = GameObject.FindGameObjectWithTag("Locked").GetComponent<BikeInfoScript>().CarCost.ToString();
+			CarCost.text = _bike.CarCost.ToString();
 			maxspeed.fillAmount = _bike.maxspeedValue;
 			power.fillAmount = _bike.powerValue;
 			handling.fillAmount = _bike.handlingValue;
@@ -156,7 +156,7 @@ public class MainMenuScript : MonoBehaviour {
 	{
 		totalcoins = PlayerPrefs.GetInt("TotalCoins");
 		carcoins=GameObject.FindGameObjectWithTag("Locked").GetComponent<BikeInfoScript>().CarCost;
-		CarCost.text=GameObject.FindGameObjectWithTag("Locked").GetComponent<BikeInfoScript>().CarCost.ToString();
+		CarCost.text=carcoins.ToString();
 		if(totalcoins>=carcoins)
 		{
 			totalcoins=totalcoins-carcoins;

@@ -18,7 +18,7 @@ public class ResultIndicator : MonoBehaviour {
 
 		if(PlayerPrefs.GetInt("gamemode")==3)
 
-		{   RewardedLabel.text=string.Empty+PlayerPrefs.GetInt("rewardedcash");;
+		{   RewardedLabel.text=string.Empty+PlayerPrefs.GetInt("rewardedcash");
 			if(PlayerPrefs.GetInt("CareerLevel")==0)
 			{
 				Rewarded.SetActive(false);
