@@ -176,22 +176,22 @@ public class Daily_Reward : MonoBehaviour {
 	/// The button's object name "1" to "5" selects a reward of 100 times that number; any other
 	/// name adds nothing but still closes the panel.
 	/// </summary>
-	public void Claim_Amount(GameObject buttonName)
+	public void Claim_Amount(GameObject button)
 	{
 
-		if (buttonName.gameObject.name == "1") {
+		if (button.name == "1") {
 			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins")+100);
 		}
-		else if (buttonName.gameObject.name == "2") {
+		else if (button.name == "2") {
 			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins")+200);
 		}
-		else if (buttonName.gameObject.name == "3") {
+		else if (button.name == "3") {
 			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins")+300);
 		}
-		else if (buttonName.gameObject.name == "4") {
+		else if (button.name == "4") {
 			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins")+400);
 		}
-		else if (buttonName.gameObject.name == "5") {
+		else if (button.name == "5") {
 			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins")+500);
 		}
 
