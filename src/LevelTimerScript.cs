@@ -29,8 +29,7 @@ public class LevelTimerScript : MonoBehaviour
 			PlayerPrefs.SetInt("CareerLevel",0);
 			PlayerPrefs.SetInt("checked",0);
 			
-			int selectedlevel = 0;
-			selectedlevel = PlayerPrefs.GetInt("LevelSelected");
+			int selectedlevel = PlayerPrefs.GetInt("LevelSelected");
 			
 			if (selectedlevel == 0)
 			{
