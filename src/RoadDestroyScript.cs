@@ -21,11 +21,11 @@ public class RoadDestroyScript : MonoBehaviour {
 		{
 			if(GameObject.FindGameObjectWithTag("Ready")!= null)
 			{
-				GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Ready");
+				GameObject[] readyroads = GameObject.FindGameObjectsWithTag("Ready");
 				
-				foreach (GameObject gameObject in gameObjects)
+				foreach (GameObject road in readyroads)
 				{
-					Destroy(gameObject);
+					Destroy(road);
 				}
 
 
