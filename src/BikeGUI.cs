@@ -72,9 +72,9 @@ public class BikeGUI : MonoBehaviour {
             highspeedtimertext = hsttxt.GetComponent<UILabel>();
             highspeedtimertext.enabled = true;
             highspeedtimer += Time.deltaTime;
-            var rhsttxt = (int)Mathf.Round(highspeedtimer);
-            highspeedtimertext.text = string.Empty + rhsttxt;
-            PlayerPrefs.SetInt("HST", rhsttxt);
+            var highspeedseconds = (int)Mathf.Round(highspeedtimer);
+            highspeedtimertext.text = string.Empty + highspeedseconds;
+            PlayerPrefs.SetInt("HST", highspeedseconds);
 
             // HHST only grows, keeping the longest stretch seen since Start cleared it.
             if(PlayerPrefs.GetInt("HST") > PlayerPrefs.GetInt("HHST"))

@@ -14,21 +14,21 @@ public class GameModeBikeDisplay : MonoBehaviour {
 	/// </summary>
 	void Update () {
 	
-		foreach (GameObject chack in Bikes) {
+		foreach (GameObject item in Bikes) {
 		
-			chack.SetActive(false);
+			item.SetActive(false);
 		
 		}
 
-		foreach (GameObject chack in Modes) {
+		foreach (GameObject item in Modes) {
 			
-			chack.SetActive(false);
+			item.SetActive(false);
 			
 		}
 
-		foreach (GameObject chack in traffic) {
+		foreach (GameObject item in traffic) {
 			
-			chack.SetActive(false);
+			item.SetActive(false);
 			
 		}
 

@@ -38,8 +38,8 @@ public class LaneScript : MonoBehaviour
 						transform.position = new Vector3 (transform.position.x, transform.position.y, Mathf.Lerp (transform.position.z, value, Time.deltaTime));
 						
 						if (value == 10 || value == 3) { 
-								Transform car1 = GameObject.Find ("LF_Wheel").transform;
-								car1.localEulerAngles = new Vector3 (0, 30 , 0);
+								Transform wheel = GameObject.Find ("LF_Wheel").transform;
+								wheel.localEulerAngles = new Vector3 (0, 30 , 0);
 						}	
 				}
 		}

@@ -211,9 +211,9 @@ public class LevelManagerScript : MonoBehaviour
 		{
 			item.SetActive(false);
 		}
-		foreach(GameObject item1 in gameplay)
+		foreach(GameObject item in gameplay)
 		{
-			item1.SetActive(true);	
+			item.SetActive(true);	
 		}	
 		
 

@@ -12,24 +12,24 @@ public class LocationBikeDisplay : MonoBehaviour
 	public GameObject[] traffic;
 
 	void Update ()
-	{	foreach (GameObject item1 in Bikes) 
+	{	foreach (GameObject item in Bikes) 
 		{ 
-			item1.SetActive(false);
+			item.SetActive(false);
 		}
 		
-		foreach (GameObject item1 in Location) 
+		foreach (GameObject item in Location) 
 		{ 
-			item1.SetActive(false);
+			item.SetActive(false);
 		}
 		
-		foreach (GameObject item1 in Modes) 
+		foreach (GameObject item in Modes) 
 		{ 
-			item1.SetActive(false);
+			item.SetActive(false);
 		}
 		
-		foreach (GameObject item1 in skybox) 
+		foreach (GameObject item in skybox) 
 		{ 
-			item1.SetActive(false);
+			item.SetActive(false);
 		}
 		
 		foreach(GameObject item in traffic )

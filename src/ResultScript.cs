@@ -25,27 +25,27 @@ public class ResultScript : MonoBehaviour {
 	void Update () {
 		distance.text= string.Empty+PlayerPrefs.GetString("DisplayDistance");
 		// Distance earns 100 coins per unit, truncated; for example 2.345 gives 234.
-		int HH = (int)(PlayerPrefs.GetFloat("Distance")*100);
-        MoneyDis.text = string.Empty + HH;
+		int distancecoins = (int)(PlayerPrefs.GetFloat("Distance")*100);
+        MoneyDis.text = string.Empty + distancecoins;
         //highspeed
         highspeedText.text =string.Empty+PlayerPrefs.GetInt("HHST");
-	    int highspeedup = PlayerPrefs.GetInt("HHST");
-        MoneyHs.text = string.Empty + highspeedup;
+	    int highspeedcoins = PlayerPrefs.GetInt("HHST");
+        MoneyHs.text = string.Empty + highspeedcoins;
         //overtaking
         overtaketext.text =string.Empty+PlayerPrefs.GetInt("OverTake");
 		// Each overtake earns 100 coins.
-		int OVERT = PlayerPrefs.GetInt("OverTake")*100;
-        MoneyOT.text = string.Empty + OVERT;
+		int overtakecoins = PlayerPrefs.GetInt("OverTake")*100;
+        MoneyOT.text = string.Empty + overtakecoins;
 		
 		int _total;
 		if(PlayerPrefs.GetInt("CareerLevel")==0)
 		{
 			
-			_total = HH + highspeedup +OVERT;
+			_total = distancecoins + highspeedcoins +overtakecoins;
 		}
 		else
 		{
-			 _total = HH + highspeedup +OVERT+ PlayerPrefs.GetInt("rewardedcash");
+			 _total = distancecoins + highspeedcoins +overtakecoins+ PlayerPrefs.GetInt("rewardedcash");
 		}
 		Totalcashearned.text=string.Empty+_total;
 		// Update runs every frame, so the flag limits the credit to the first frame.
