@@ -14,9 +14,6 @@ public class ResultScript : MonoBehaviour {
 	public UILabel MoneyOT;
 	// Use this for initialization
 	void Start () {
-        PlayerPrefs.GetFloat("Distance");
-        PlayerPrefs.GetString("DisplayDistance");
-		
 		// Clears the once-only flag so Update can credit this run's earnings.
 		PlayerPrefs.SetInt("resultdisplay",0);
 	}
